@@ -79,7 +79,7 @@ namespace TorlaBex
             }
 
             // Negative indexes and lengths are not rejected here; BlockCopy throws for them and
-            // the catch below still returns true.
+            // the catch below returns false.
             if(srcIndex >= srcBuffer.Length)
             {
                 DebugLog.Error("srcIndex is overflow");
@@ -106,7 +106,7 @@ namespace TorlaBex
                 return false;
             }
 
-            // A failure inside BlockCopy is only logged; the method still reports success.
+            // A failure inside BlockCopy is logged and reported as false.
             try
             {
                 Buffer.BlockCopy(srcBuffer, srcIndex, destBuffer, destIndex, length);
@@ -114,6 +114,7 @@ namespace TorlaBex
             catch(Exception e)
             {
                 DebugLog.Error(e);
+                return false;
             }
 
             return true;

@@ -312,9 +312,9 @@ namespace TorlaBex
 
             try
             {
-                // Parses with the current culture; the string is not trimmed of the "0x" rule, so
-                // hex is not accepted here.
-                return Convert.ToSingle(tempString);
+                // Data text uses a period decimal on every device, so the invariant culture
+                // parses it; hex is not accepted here.
+                return Convert.ToSingle(tempString, CultureInfo.InvariantCulture);
             }
             catch (System.Exception e)
             {
@@ -357,7 +357,7 @@ namespace TorlaBex
 
             try
             {
-                return Convert.ToDouble(tempString);
+                return Convert.ToDouble(tempString, CultureInfo.InvariantCulture);
             }
             catch (System.Exception e)
             {
@@ -481,8 +481,8 @@ namespace TorlaBex
 
             try
             {
-                // Always splits on ',' whatever separator the array helpers use, so components
-                // must not use a comma decimal separator.
+                // Always splits on ',' whatever separator the array helpers use; components are
+                // read with the invariant culture's period decimal.
                 string[] val_str = tempString.Split(SEP_CHAR);
 
                 // A wrong count returns defaultValue without logging, unlike a parse failure.
@@ -491,9 +491,9 @@ namespace TorlaBex
                     return defaultValue;
                 }
 
-                val.x = Convert.ToSingle(val_str[0]);
-                val.y = Convert.ToSingle(val_str[1]);
-                val.z = Convert.ToSingle(val_str[2]);
+                val.x = Convert.ToSingle(val_str[0], CultureInfo.InvariantCulture);
+                val.y = Convert.ToSingle(val_str[1], CultureInfo.InvariantCulture);
+                val.z = Convert.ToSingle(val_str[2], CultureInfo.InvariantCulture);
             }
             catch (System.Exception e)
             {
@@ -524,10 +524,10 @@ namespace TorlaBex
                     return defaultValue;
                 }
 
-                val.x = Convert.ToSingle(val_str[0]);
-                val.y = Convert.ToSingle(val_str[1]);
-                val.z = Convert.ToSingle(val_str[2]);
-                val.w = Convert.ToSingle(val_str[3]);
+                val.x = Convert.ToSingle(val_str[0], CultureInfo.InvariantCulture);
+                val.y = Convert.ToSingle(val_str[1], CultureInfo.InvariantCulture);
+                val.z = Convert.ToSingle(val_str[2], CultureInfo.InvariantCulture);
+                val.w = Convert.ToSingle(val_str[3], CultureInfo.InvariantCulture);
             }
             catch (System.Exception e)
             {
@@ -559,8 +559,8 @@ namespace TorlaBex
                     return defaultValue;
                 }
 
-                val.x = Convert.ToSingle(val_str[0]);
-                val.y = Convert.ToSingle(val_str[1]);
+                val.x = Convert.ToSingle(val_str[0], CultureInfo.InvariantCulture);
+                val.y = Convert.ToSingle(val_str[1], CultureInfo.InvariantCulture);
             }
             catch (System.Exception e)
             {
@@ -600,7 +600,7 @@ namespace TorlaBex
                 {
                     // Values are taken as-is, not clamped. The summary example "0.0,100.0,0.0"
                     // gives a green far above 1.
-                    val[i] = Convert.ToSingle(val_str[i]);
+                    val[i] = Convert.ToSingle(val_str[i], CultureInfo.InvariantCulture);
                 }
             }
             catch (System.Exception e)
@@ -1270,9 +1270,9 @@ namespace TorlaBex
         {
             try
             {
-                // Uses the current culture, so the text may contain a comma decimal and then fail
-                // to round-trip through the comma-split Vector3 and Quaternion parsers.
-                return Convert.ToString(val);
+                // Uses the invariant culture, so the text has a period decimal and round-trips
+                // through the comma-split Vector3 and Quaternion parsers.
+                return Convert.ToString(val, CultureInfo.InvariantCulture);
             }
             catch (System.Exception e)
             {
@@ -1302,7 +1302,7 @@ namespace TorlaBex
         /// </summary>
         public static string DoubleToString(double val)
         {
-            return Convert.ToString(val);
+            return Convert.ToString(val, CultureInfo.InvariantCulture);
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace TorlaBex
         {
             // A null dirPath throws here, outside the try, so the caller gets the exception rather
             // than a log.
-            dirPath.Replace(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
+            dirPath = dirPath.Replace(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
 
             try
             {

@@ -276,14 +276,12 @@ namespace TorlaBex
                 }
 
                 // 迭代器中添加的,不能直接清空,要确保在遍历过程中再次添加的,并且还没有判断过的i,保证还是不能够执行.
+                // The removal queue becomes exactly the visible elements, one entry per copy. An
+                // enumeration in progress still sees them until EndLock.
+                mDeleteList.Clear();
                 for (int i = 0; i < mList.Count; ++i)
                 {
-                    // Every visible element is queued once for removal. An enumeration in progress
-                    // still sees them until EndLock.
-                    if (!mDeleteList.Contains(mList[i]))
-                    {
-                        mDeleteList.Add(mList[i]);
-                    }
+                    mDeleteList.Add(mList[i]);
                 }
             }
 
@@ -369,8 +367,12 @@ namespace TorlaBex
                         return true;
                     }
                 }
-                // Queued without checking membership, so this returns true even for an element not
-                // in the list.
+                // Like an unlocked Remove, this gives false when no visible copy is left to queue.
+                if (mList.FindAll(item => item == element).Count
+                    <= mDeleteList.FindAll(item => item == element).Count)
+                {
+                    return false;
+                }
                 mDeleteList.Add(element);
 
                 return true;

@@ -407,9 +407,8 @@ namespace TorlaBex
 			}
 
 			PDArray value = new PDArray();
-			// Goes through AddValue, so an existing key makes Dictionary.Add throw instead of
-			// replacing the entry.
-			AddValue<PDArray> (key, value);
+			// Like AddTable, an entry already under the key is replaced.
+			SetValue<PDArray> (key, value);
 			return value;
 		}
 	}

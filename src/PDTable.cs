@@ -112,7 +112,8 @@ namespace TorlaBex
 				// check.
 				string key = entry.Key as string;
 				object _val = entry.Value;
-				Type _valType = _val.GetType ();
+				// A null value is kept as an empty object entry.
+				Type _valType = (_val == null) ? typeof(object) : _val.GetType ();
 				if (_valType == typeof(int)) {
 					SetInt (key, System.Convert.ToInt32 (_val));
 				} else if (_valType == typeof(uint)) {
@@ -131,6 +132,9 @@ namespace TorlaBex
 
 				} else if (_valType == typeof(string)) {
 					SetString (key, System.Convert.ToString ( _val));
+
+				} else if (_valType == typeof(bool)) {
+					SetBool (key, System.Convert.ToBoolean (_val));
 
 				} else if (_valType == typeof(object)) {
 					SetObject (key, _val);

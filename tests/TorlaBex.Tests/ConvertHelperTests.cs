@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -127,6 +128,28 @@ namespace TorlaBex.Tests
             Assert.Equal("1,2.5,3", ConvertHelper.Vector3ToString(new Vector3(1, 2.5f, 3)));
             Assert.Equal("0,0,0,1", ConvertHelper.QuaternionToString(Quaternion.identity));
             Assert.Equal("BounceOut", ConvertHelper.EnumToString(EaseType.BounceOut));
+        }
+
+        [Fact]
+        public void NumbersKeepAPeriodDecimalUnderACommaCulture()
+        {
+            CultureInfo old = CultureInfo.CurrentCulture;
+            CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+            comma.NumberFormat.NumberDecimalSeparator = ",";
+            comma.NumberFormat.NumberGroupSeparator = ".";
+            CultureInfo.CurrentCulture = comma;
+            try
+            {
+                string text = ConvertHelper.Vector3ToString(new Vector3(0.5f, 1.25f, 2));
+                Vector3 back = ConvertHelper.StringToVector3(text, Vector3.zero);
+                Assert.Equal((0.5f, 1.25f, 2f), (back.x, back.y, back.z));
+                Assert.Equal(1.5f, ConvertHelper.StringToFloat("1.5", 0f));
+                Assert.Equal(0.25, ConvertHelper.StringToDouble(ConvertHelper.DoubleToString(0.25), 0));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = old;
+            }
         }
 
         [Fact]

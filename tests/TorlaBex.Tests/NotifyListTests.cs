@@ -79,6 +79,27 @@ namespace TorlaBex.Tests
         }
 
         [Fact]
+        public void LockedRemovesAndClearQueueEachVisibleCopyOnce()
+        {
+            NotifyList<string> list = new NotifyList<string> { a, b, b };
+            list.BeginLock();
+            Assert.False(list.Remove(c));
+            Assert.True(list.Remove(a));
+            Assert.False(list.Remove(a));
+            list.Add(c);
+            list.Add(a);
+            list.EndLock();
+            Assert.Equal(new[] { b, b, c, a }, list);
+
+            list.BeginLock();
+            list.Remove(a);
+            list.Clear();
+            list.Add(a);
+            list.EndLock();
+            Assert.Equal(new[] { a }, list);
+        }
+
+        [Fact]
         public void AnUnmatchedEndLockIsLoggedAndIgnored()
         {
             NotifyList<string> list = new NotifyList<string>();

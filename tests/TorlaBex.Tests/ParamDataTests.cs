@@ -65,7 +65,7 @@ namespace TorlaBex.Tests
         }
 
         [Fact]
-        public void SettersReplaceAnotherKindAndAddArrayRefusesATakenKey()
+        public void SettersAndAddsReplaceAnotherEntry()
         {
             PDTable table = new PDTable();
             table.SetString("value", "text");
@@ -77,8 +77,8 @@ namespace TorlaBex.Tests
             old.SetInt("a", 1);
             Assert.False(table.AddTable("child").HasValue("a"));
 
-            table.AddArray("list");
-            Assert.Throws<ArgumentException>(() => table.AddArray("list"));
+            table.AddArray("list").AddTable();
+            Assert.Equal(0, table.AddArray("list").GetCount());
 
             table.SetObject("obj", "a string");
             Assert.Null(table.GetObject<Uri>("obj"));
@@ -116,7 +116,7 @@ namespace TorlaBex.Tests
             {
                 { "int", 1 }, { "uint", 2u }, { "short", (short)3 }, { "ushort", (ushort)4 },
                 { "float", 5.5f }, { "enum", EaseType.CubicIn }, { "string", "six" }, { "bool", true },
-                { 7, "dropped" },
+                { "null", null }, { 7, "dropped" },
             };
             PDTable table = new PDTable();
             table.AddFromHashtable(hashtable);
@@ -128,8 +128,9 @@ namespace TorlaBex.Tests
             Assert.Equal(5.5f, table.GetFloat("float"));
             Assert.Equal(EaseType.CubicIn, table.GetEnum("enum", EaseType.None));
             Assert.Equal("six", table.GetString("string"));
-            Assert.Equal(true, table.GetObject("bool"));
-            Assert.False(table.GetBool("bool"));
+            Assert.True(table.GetBool("bool"));
+            Assert.True(table.HasValue("null"));
+            Assert.Null(table.GetObject("null"));
         }
 
         [Fact]
