@@ -47,17 +47,17 @@ namespace TorlaBex
 
             try
             {
-                int ope = 10;
+                int fromBase = 10;
                 // TrimStart with an empty array trims whitespace. Only a lower-case "0x" selects
                 // base 16, and Convert.ToInt32 with base 16 accepts the prefix itself. "0X1F"
                 // falls to base 10 and fails.
                 if (tempString.TrimStart(new char[] { }).StartsWith("0x"))
                 {
-                    ope = 16;
+                    fromBase = 16;
                 }
                 // In base 16 the result is two's complement: "0xFFFFFFFF" gives -1, not an
                 // overflow.
-                val = Convert.ToInt32(tempString, ope);
+                val = Convert.ToInt32(tempString, fromBase);
             }
             catch (System.Exception e)
             {
@@ -108,14 +108,14 @@ namespace TorlaBex
             uint val;
             try
             {
-                int ope = 10;
+                int fromBase = 10;
                 if (tempString.TrimStart(new char[] { }).StartsWith("0x"))
                 {
-                    ope = 16;
+                    fromBase = 16;
                 }
                 // In base 10 a negative number throws and yields defaultValue. In base 16 all 32
                 // bits are read directly.
-                val = Convert.ToUInt32(tempString, ope);
+                val = Convert.ToUInt32(tempString, fromBase);
             }
             catch (System.Exception e)
             {
@@ -159,12 +159,12 @@ namespace TorlaBex
             Int64 val;
             try
             {
-                int ope = 10;
+                int fromBase = 10;
                 if (tempString.TrimStart(new char[] { }).StartsWith("0x"))
                 {
-                    ope = 16;
+                    fromBase = 16;
                 }
-                val = Convert.ToInt64(tempString, ope);
+                val = Convert.ToInt64(tempString, fromBase);
             }
             catch (System.Exception e)
             {
@@ -209,13 +209,13 @@ namespace TorlaBex
             byte val;
             try
             {
-                int ope = 10;
+                int fromBase = 10;
                 if (tempString.TrimStart(new char[] { }).StartsWith("0x"))
                 {
-                    ope = 16;
+                    fromBase = 16;
                 }
                 // Example: "0xFF" gives 255, while "256" throws and yields defaultValue.
-                val = Convert.ToByte(tempString, ope);
+                val = Convert.ToByte(tempString, fromBase);
             }
             catch (System.Exception e)
             {
@@ -261,13 +261,13 @@ namespace TorlaBex
             sbyte val;
             try
             {
-                int ope = 10;
+                int fromBase = 10;
                 if (tempString.TrimStart(new char[] { }).StartsWith("0x"))
                 {
-                    ope = 16;
+                    fromBase = 16;
                 }
                 // In base 16 the bits are read as signed, so "0xFF" gives -1.
-                val = Convert.ToSByte(tempString, ope);
+                val = Convert.ToSByte(tempString, fromBase);
             }
             catch (System.Exception e)
             {

@@ -5,7 +5,7 @@ namespace TorlaBex
 {
 	public class TransformHelper 
 	{
-		private const char TRANSFORM_INV_CHAR = '/';
+		private const char TRANSFORM_PATH_SEPARATOR = '/';
 
 
 		/// <summary>
@@ -33,7 +33,7 @@ namespace TorlaBex
 				
 				if( accumPath.Length > 0 )
 				{
-					accumPath.Insert(0,TRANSFORM_INV_CHAR);
+					accumPath.Insert(0,TRANSFORM_PATH_SEPARATOR);
 				}
 				
 				accumPath.Insert(0, transCur.name);
