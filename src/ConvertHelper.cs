@@ -659,7 +659,7 @@ namespace TorlaBex
 
                     // Example: "255,128,0" gives r 1, g about 0.502, b 0, with alpha left at 1
                     // from black.
-                    val[i] = (float)byteVal / 255f;
+                    val[i] = byteVal / 255f;
                 }
             }
             catch (System.Exception e)
@@ -716,7 +716,7 @@ namespace TorlaBex
                     // Throws on non-hex digits, which the catch turns into defaultValue.
                     byteVal = Convert.ToByte(str, 16);
 
-                    val[loop] = (float)byteVal / 255f;
+                    val[loop] = byteVal / 255f;
                 }
 
                 // アルファ値
@@ -733,7 +733,7 @@ namespace TorlaBex
 
                     byteVal = Convert.ToByte(str, 16);
 
-                    val[3] = (float)byteVal / 255f;
+                    val[3] = byteVal / 255f;
                 }
             }
             catch (System.Exception e)
@@ -1342,8 +1342,7 @@ namespace TorlaBex
             string y = FloatToString(val.y);
             string z = FloatToString(val.z);
             // Joined with "," to match SEP_CHAR used by StringToVector3.
-            string str = x + SEP_STR + y + SEP_STR + z;
-            return str;
+            return x + SEP_STR + y + SEP_STR + z;
         }
 
         /// <summary>
@@ -1355,8 +1354,7 @@ namespace TorlaBex
             string y = FloatToString(val.y);
             string z = FloatToString(val.z);
             string w = FloatToString(val.w);
-            string str = x + SEP_STR + y + SEP_STR + z + SEP_STR + w;
-            return str;
+            return x + SEP_STR + y + SEP_STR + z + SEP_STR + w;
         }
 
         /// <summary>
@@ -1383,8 +1381,7 @@ namespace TorlaBex
         {
             try
             {
-                string sMoney = val.ToString(MONEY_FORMAT_STR);
-                return sMoney;
+                return val.ToString(MONEY_FORMAT_STR);
             }
             catch (System.Exception e)
             {
@@ -1401,8 +1398,7 @@ namespace TorlaBex
         {
             try
             {
-                string sMoney = val.ToString(MONEY_FORMAT_STR);
-                return sMoney;
+                return val.ToString(MONEY_FORMAT_STR);
             }
             catch (System.Exception e)
             {
@@ -1450,8 +1446,7 @@ namespace TorlaBex
             {
                 // A custom format gets three arguments in the order minutes, seconds, hundredths.
                 // A format that references more throws and yields an empty string.
-                string strTime = string.Format(timeFormat, m, s, ms);
-                return strTime;
+                return string.Format(timeFormat, m, s, ms);
             }
             catch (System.Exception e)
             {

@@ -25,8 +25,7 @@ namespace TorlaBex
         /// </summary>
         private static string GetClassName(Type type)
         {
-            string typeName = type.ToString();
-            return "(" + typeName + ") ";
+            return "(" + type.ToString() + ") ";
         }
 
         //

@@ -256,8 +256,7 @@ namespace TorlaBex
 			{
 				// The stored int is turned back into T. T must be an enum type, or Enum.ToObject
 				// throws.
-				System.Object val = Enum.ToObject (typeof(T), value.Get ());
-				return (T)val;
+				return (T)Enum.ToObject (typeof(T), value.Get ());
 			}
 
 			return defaultVal;

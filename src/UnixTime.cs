@@ -52,8 +52,7 @@ namespace TorlaBex
 			{
 				// AddSeconds throws for timestamps outside DateTime's range. The stored timestamp
 				// is then overwritten with defaultTime.
-				var outTime = UNIX_BASE_TIME.AddSeconds(mTimestamp);
-				return outTime;
+				return UNIX_BASE_TIME.AddSeconds(mTimestamp);
 			}
 			catch (Exception ex) 
 			{
@@ -95,8 +94,7 @@ namespace TorlaBex
 		{
 			try
 			{
-				var outTime = UNIX_BASE_TIME.AddSeconds(timestamp);
-				return outTime;
+				return UNIX_BASE_TIME.AddSeconds(timestamp);
 			}
 			catch (Exception ex) 
 			{
