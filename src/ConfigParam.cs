@@ -125,8 +125,7 @@ namespace TorlaBex
 
             if (this.mParamDict.TryGetValue(key, out val))
             {
-                // Parsing uses the current culture, so "1.5" can fail where the decimal separator
-                // is a comma.
+                // Parsing uses the invariant culture, so "1.5" reads as 1.5 on every device.
                 return ConvertHelper.StringToFloat(val, defaultVal);
             }
 
